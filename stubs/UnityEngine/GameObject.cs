@@ -69,6 +69,11 @@ namespace UnityEngine
 			return null;
 		}
 
+		public T[] GetComponents<T> () where T : Component
+		{
+			return components.FindAll (c => c is T && c.IsAlive).ConvertAll (c => (T)c).ToArray ();
+		}
+
 		public T GetComponentInChildren<T> () where T : Component
 		{
 			List<T> found = new List<T> ();
@@ -100,7 +105,12 @@ namespace UnityEngine
 
 		public T AddComponent<T> () where T : Component, new()
 		{
-			T c = new T ();
+			return (T)AddComponent (typeof (T));
+		}
+
+		public Component AddComponent (Type componentType)
+		{
+			Component c = (Component)Activator.CreateInstance (componentType);
 			c.owner = this;
 			components.Add (c);
 			return c;
@@ -141,6 +151,11 @@ namespace UnityEngine
 				}
 			}
 			return received;
+		}
+
+		public static GameObject Find (string name)
+		{
+			return Engine.objects.Find (go => go.name == name && go.activeInHierarchy);
 		}
 
 		public static GameObject FindWithTag (string tag)
