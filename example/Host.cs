@@ -39,9 +39,11 @@ public class Host {
 				return "no button " + arg + "; the buttons are " + string.Join (", ", buttons);
 			}
 			List<GameObject> receivers = new List<GameObject> ();
+			// While a car is driven, a car's button is that car's, not the other cars' shown in the scene.
+			GameObject driven = DrivenCar ();
 			foreach (GameObject go in SceneBuilder.byName.Values) {
 				foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour> ()) {
-					if (go.activeInHierarchy && m.GetType ().GetMethod (arg, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null && !receivers.Contains (go)) {
+					if (go.activeInHierarchy && (driven == null || go == driven || !(m is CarController)) && m.GetType ().GetMethod (arg, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null && !receivers.Contains (go)) {
 						receivers.Add (go);
 					}
 				}
