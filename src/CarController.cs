@@ -422,6 +422,7 @@ public class CarController : MonoBehaviour
 			GameObject.FindWithTag ("maincamera2").SendMessageUpwards ("SetTar2");
 			peronbtn.SetActive (false);
 			player.SetActive (true);
+			player.GetComponent<HeroController> ().StartCoroutine ("level9");
 			player.transform.position = new Vector3 (newdummycar.transform.position.x + 1f, newdummycar.transform.position.y, newdummycar.transform.position.z);
 
 
