@@ -23,7 +23,14 @@ namespace UnityEngine
 
 		internal void Advance ()
 		{
-			if (!routine.MoveNext ()) {
+			bool more;
+			try {
+				more = routine.MoveNext ();
+			} catch (System.Exception e) {
+				Engine.LogException (e);
+				more = false;
+			}
+			if (!more) {
 				Engine.routines.Remove (this);
 				return;
 			}

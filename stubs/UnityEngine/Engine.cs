@@ -1,10 +1,10 @@
 // Stand-in of the Unity engine, and not part of Unity's API: the host's way to load a scene and run
 // one frame (Start, physics, agents, Update, coroutines, then the destroys and level load that came
-// due). The player's log is kept in Engine.log, not written to the console.
+// due). The player's log is kept in Engine.log, not written to the console; an exception in a
+// script goes there too and the game goes on.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
@@ -133,15 +133,21 @@ namespace UnityEngine
 			}
 		}
 
-		// Calls a script's method; an exception in it is thrown as it is, not wrapped.
+		// Calls a script's method; an exception in it is logged, as the player logs it, and the
+		// frame goes on.
 		internal static object Invoke (MethodInfo m, object target, object[] args)
 		{
 			try {
 				return m.Invoke (target, args);
 			} catch (TargetInvocationException e) {
-				ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
-				throw;
+				LogException (e.InnerException);
+				return null;
 			}
+		}
+
+		internal static void LogException (Exception e)
+		{
+			Debug.Log (e.GetType ().Name + ": " + e.Message + "\n" + e.StackTrace);
 		}
 
 		// A method of that name declared on the script's class or a base class, public or not.

@@ -16,7 +16,8 @@ namespace UnityEngine
 				Debug.Log ("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
-			return StartCoroutine ((IEnumerator)Engine.Invoke (m, this, null));
+			IEnumerator routine = (IEnumerator)Engine.Invoke (m, this, null);
+			return routine == null ? null : StartCoroutine (routine);
 		}
 
 		public Coroutine StartCoroutine (IEnumerator routine)
