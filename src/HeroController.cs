@@ -385,6 +385,7 @@ public class HeroController : MonoBehaviour
 
         // The kill counter UI is refreshed every frame from the static count.
         KilledEnemies.text = KilledEnemyCount.ToString();
+        CashEarned.text = TotalCash.ToString();
         // Both enemy lists are re-queried each frame. The attack methods reuse these arrays, so
         // they act on the set found in the latest Update.
         enemies = GameObject.FindGameObjectsWithTag("Enemy");
