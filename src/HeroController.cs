@@ -383,7 +383,7 @@ public class HeroController : MonoBehaviour
         }
 
 
-        // The kill counter UI is refreshed every frame from the static count.
+        // The kill and cash counters on screen are refreshed every frame from the static counts.
         KilledEnemies.text = KilledEnemyCount.ToString();
         CashEarned.text = TotalCash.ToString();
         // Both enemy lists are re-queried each frame. The attack methods reuse these arrays, so
