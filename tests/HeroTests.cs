@@ -1,19 +1,9 @@
 using UnityEngine;
 using Xunit;
+using static Scene;
 
 // The hero on foot, each job from the mission's start: the intro, Play, then the player's commands.
 public class HeroTests {
-
-	static GameObject Get (string name) {
-		return SceneBuilder.byName[name];
-	}
-
-	static Host Play (int level) {
-		Host host = new Host (level);
-		host.Run ("wait 12");
-		host.Run ("press Btn_Play");
-		return host;
-	}
 
 	static int Lives (GameObject enemy) {
 		return enemy.GetComponent<EnemyController> ().enemylifecount;

@@ -1,20 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 public class MissionTests {
-
-	static GameObject Get (string name) {
-		return SceneBuilder.byName[name];
-	}
-
-	// A mission scene after its intro and the Play button.
-	static Host Play (int level) {
-		Host host = new Host (level);
-		host.Run ("wait 12");
-		host.Run ("press Btn_Play");
-		return host;
-	}
 
 	[Fact]
 	public void EachSceneRunsItsOwnIntroThenShowsTheMissionDialog () {
@@ -22,7 +11,7 @@ public class MissionTests {
 		float[,] intros = { { 4, 3.6f }, { 11, 8.45f }, { 3, 5f }, { 5, 4.26f }, { 6, 11.6f }, { 7, 0.1f }, { 9, 5f }, { 10, 5f }, { 8, 7.2f }, { 12, 4f } };
 		for (int i = 0; i < intros.GetLength (0); i++) {
 			Host host = new Host ((int)intros[i, 0]);
-			string before = host.Run ("wait " + (intros[i, 1] - 0.05f));
+			string before = host.Run ("wait " + (intros[i, 1] - 0.05f).ToString (System.Globalization.CultureInfo.InvariantCulture));
 			Assert.Contains ("dialog none", before);
 			foreach (string hidden in new string[] { "timebg", "target", "lifebg", "pause" }) {
 				Assert.False (Get (hidden).activeSelf, hidden + " on scene " + intros[i, 0]);

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scene;
 
 // The vehicles' jobs from the start: boarding, damage, leaving, destinations, level 9's chase, the
 // tank's fire and the traffic, through the host's scene and commands.
@@ -19,10 +20,6 @@ public class VehicleTests {
 			host.Run ("wait 0.1");
 		}
 		return host;
-	}
-
-	static GameObject Get (string name) {
-		return SceneBuilder.byName[name];
 	}
 
 	static List<string> ShownLifeBars () {
