@@ -89,6 +89,7 @@ public class SceneBuilder {
 		hero.transform.position = Vector3.zero;
 		foreach (string state in new string[] { "punch", "attack1", "attack2", "attack4" }) {
 			hero.GetComponent<Animator> ().stateTags[state] = "Action";
+			hero.GetComponent<Animator> ().clipLengths[state] = 1f;
 		}
 		foreach (string limb in new string[] { "rightpunch", "leftpunch", "rightkick", "leftkick" }) {
 			Make (limb, "CapsuleCollider- AudioSource", hero);
@@ -174,7 +175,11 @@ public class SceneBuilder {
 			} else if (word != "$") {
 				Component c = go.AddComponent (types[word.TrimEnd ('-')]);
 				if (word.EndsWith ("-")) {
-					c.GetType ().GetField ("enabled").SetValue (c, false);
+					if (c is Behaviour) {
+						((Behaviour)c).enabled = false;
+					} else {
+						c.GetType ().GetField ("enabled").SetValue (c, false);
+					}
 				}
 			}
 		}

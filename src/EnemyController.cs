@@ -37,7 +37,8 @@ public class EnemyController : MonoBehaviour {
 		if (Vector3.Distance (transform.position, hero.transform.position) <= agent.stoppingDistance) {
 			next = "attack";
 		}
-		if (next != state) {
+		// A hit played on it by the hero ends as the enemy fights on.
+		if (next != state || !animator.GetCurrentAnimatorStateInfo (0).IsName (next)) {
 			state = next;
 			animator.Play (state);
 		}

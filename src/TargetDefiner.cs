@@ -13,7 +13,7 @@ public class TargetDefiner : MonoBehaviour {
 		if (Physics.Raycast (transform.position, transform.forward, out hit, range)) {
 			end = hit.point;
 			GameObject target = hit.collider.gameObject;
-			// Only a newly hit enemy loses a life, not one per frame.
+			// Only a newly hit enemy loses a life, not one per frame while switched on.
 			if (target != lastHit && (target.tag == "Enemy" || target.tag == "GunEnemy")) {
 				target.GetComponent<EnemyController> ().enemylifecount--;
 			}
@@ -26,5 +26,10 @@ public class TargetDefiner : MonoBehaviour {
 			line.SetPosition (0, transform.position);
 			line.SetPosition (1, end);
 		}
+	}
+
+	// Switched off, the next time it comes on any enemy in the line is a new hit.
+	void OnDisable () {
+		lastHit = null;
 	}
 }

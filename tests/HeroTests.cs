@@ -43,6 +43,10 @@ public class HeroTests {
 		host.Run ("hit Enemy1");
 		Assert.Equal (2, Lives (enemy));
 		Assert.NotNull (GameObject.Find ("bloodparticles(Clone)"));
+		Assert.True (enemy.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("attack"));
+		host.Run ("wait 5");
+		host.Run ("hit Enemy1");
+		Assert.Equal (2, Lives (enemy));
 
 		host = Play (3);
 		Vector3 place = Get ("Gun Man").transform.position;
@@ -94,10 +98,11 @@ public class HeroTests {
 
 		host = Play (6);
 		GameObject hero = Get ("hero"), gunman = Get ("Enemy1");
-		host.Run ("goto Enemy1");
-		Assert.Contains ("dialog none | kills - | cash - | life 90% |", host.Run ("wait 10"));
+		host.Run ("goto crate");
+		Assert.Contains ("dialog none | kills - | cash - | life 98% |", host.Run ("wait 5"));
+		Assert.True (gunman.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("attack"));
 		Assert.True (hero.GetComponent<Animator> ().GetBool ("isReact"));
-		Assert.Contains ("dialog failed | kills - | cash - | life 0% |", host.Run ("wait 90.1"));
+		Assert.Contains ("dialog failed | kills - | cash - | life 0% |", host.Run ("wait 100"));
 		Assert.Equal ("playerdead", hero.tag);
 		Assert.False (hero.GetComponent<CapsuleCollider> ().enabled || hero.GetComponent<CharacterController> ().enabled);
 		Assert.True (gunman.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("idle"));
@@ -122,7 +127,7 @@ public class HeroTests {
 	}
 
 	[Fact]
-	public void TheEyeLasersShowForASecondAndCostTheEnemyInLineALife () {
+	public void TheEyeLasersShowForASecondAndEachShotCostsTheEnemyInLineALife () {
 		Host host = Play (4);
 		host.Run ("goto Enemy1");
 		host.Run ("press B_Fire");
@@ -131,6 +136,9 @@ public class HeroTests {
 		host.Run ("wait 1");
 		Assert.False (Get ("EyeLasers 0").GetComponent<LineRenderer> ().enabled || Get ("EyeLasers 1").GetComponent<LineRenderer> ().enabled);
 		Assert.Equal (2, Lives (Get ("Enemy1")));
+		host.Run ("press B_Fire");
+		host.Run ("wait 0.5");
+		Assert.Equal (1, Lives (Get ("Enemy1")));
 	}
 
 	[Fact]

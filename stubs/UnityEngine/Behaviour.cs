@@ -1,8 +1,20 @@
-// Stand-in of the Unity engine: a component that can be switched on and off.
+// Stand-in of the Unity engine: a component that can be switched on and off. A script switched off
+// while its object is active gets its OnDisable at once.
 namespace UnityEngine
 {
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
+		bool on = true;
+
+		public bool enabled {
+			get { return on; }
+			set {
+				bool was = on;
+				on = value;
+				if (was && !value && this is MonoBehaviour && gameObject.activeInHierarchy) {
+					Engine.Call ((MonoBehaviour)this, "OnDisable");
+				}
+			}
+		}
 	}
 }

@@ -107,7 +107,8 @@ namespace UnityEngine
 		}
 
 		// Moves the bodies that physics and navigation move: a body that is not kinematic by its
-		// velocity, an agent straight toward its destination until within stoppingDistance.
+		// velocity, an agent straight toward its destination until within stoppingDistance (a
+		// thousandth inside it, so that rounding leaves it within).
 		static void Move (Component c)
 		{
 			Rigidbody body = c as Rigidbody;
@@ -117,7 +118,7 @@ namespace UnityEngine
 			AI.NavMeshAgent agent = c as AI.NavMeshAgent;
 			if (agent != null && agent.enabled && agent.hasDestination) {
 				Vector3 to = agent.destination - agent.transform.position;
-				float step = Math.Min (agent.speed * Time.deltaTime, to.magnitude - agent.stoppingDistance);
+				float step = Math.Min (agent.speed * Time.deltaTime, to.magnitude - agent.stoppingDistance + 0.001f);
 				if (step > 0f) {
 					agent.transform.position += to.normalized * step;
 					agent.transform.LookAt (new Vector3 (agent.destination.x, agent.transform.position.y, agent.destination.z));
