@@ -38,12 +38,19 @@ public class Host {
 			if (Array.IndexOf (buttons, arg) < 0) {
 				return "no button " + arg + "; the buttons are " + string.Join (", ", buttons);
 			}
-			List<GameObject> receivers = new List<GameObject> ();
-			// While a car is driven, a car's button is that car's, not the other cars' shown in the scene.
+			// A button works only while the screen shows it: Play on the mission dialog, the board
+			// button and the gun's pick-up as children 4 and 16 of the button bar, a car's buttons
+			// while it is driven (and they are that car's only), the hero's others on the button bar.
 			GameObject driven = DrivenCar ();
+			bool carButton = arg == "PersonBtn" || arg == "B_FireTank";
+			string bar = arg == "Btn_Play" ? "MD" : arg == "CarButton" ? "button4" : arg == "GunPick" ? "button16" : "mybtns";
+			if (carButton ? driven == null : !Shown (bar)) {
+				return "the button " + arg + " is not shown";
+			}
+			List<GameObject> receivers = new List<GameObject> ();
 			foreach (GameObject go in SceneBuilder.byName.Values) {
 				foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour> ()) {
-					if (go.activeInHierarchy && (driven == null || go == driven || !(m is CarController)) && m.GetType ().GetMethod (arg, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null && !receivers.Contains (go)) {
+					if (go.activeInHierarchy && (!carButton || go == driven) && m.GetType ().GetMethod (arg, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null && !receivers.Contains (go)) {
 						receivers.Add (go);
 					}
 				}

@@ -25,8 +25,15 @@ public class SceneBuilder {
 		{ "allbuttons", "mybtns" }, { "punchbtn", "button1" }, { "kickbtn", "button2" }, { "joyssticks", "alljoysticks" },
 		{ "joysticks", "joystick" }, { "pasuebtn", "pause" }, { "pbtn", "pause" }, { "mainCamera1", "MainCamera" },
 		{ "maincamera", "MainCamera" }, { "mainCamera2", "maincamera2" }, { "gunman", "Gun Man" }, { "lifebar", "lifeperson" },
-		{ "destinationpoint", "destination" }, { "destinationpoint2", "destination 2" }, { "destinationpoint3", "destination 3" },
+		{ "destinationpoint2", "destination 2" }, { "destinationpoint3", "destination 3" },
 		{ "EnemySpawner1.enemy", "gunenemy" }, { "EnemySpawner2.enemy", "gunenemy" }
+	};
+
+	// The marker that a level's own block of CarController.OnCollisionEnter hides and destroys as
+	// its destinationpoint; on the other levels it is "destination".
+	static readonly Dictionary<int, string> markers = new Dictionary<int, string> {
+		{ 5, "destination 001" }, { 6, "Dest Level6" }, { 7, "destination levl7" }, { 8, "destination levl8" },
+		{ 9, "destination lvl9" }, { 12, "destination lvl12" }
 	};
 
 	// What an object is made with: $ a prefab outside the scene, ! inactive, #tag, a component
@@ -66,6 +73,8 @@ public class SceneBuilder {
 		byName = new Dictionary<string, GameObject> ();
 		made = new List<GameObject> ();
 		placed = 0;
+		string marker;
+		aliases["destinationpoint"] = markers.TryGetValue (level, out marker) ? marker : "destination";
 		if (level == 1) {
 			Make ("MainCamera", "#MainCamera Camera").transform.position = new Vector3 (0, 0, -10);
 			Make ("story1", "BoxCollider").transform.position = new Vector3 (-3, 0, 0);

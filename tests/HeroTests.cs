@@ -106,6 +106,10 @@ public class HeroTests {
 		Assert.Equal ("playerdead", hero.tag);
 		Assert.False (hero.GetComponent<CapsuleCollider> ().enabled || hero.GetComponent<CharacterController> ().enabled);
 		Assert.True (gunman.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("idle"));
+
+		host = Play (12);
+		Assert.Contains ("| life 100% |", host.Run ("wait 80"));
+		Assert.True (Get ("MainCamera").GetComponent<herohealth> ().lifecount < -0.25f);
 	}
 
 	[Fact]

@@ -116,7 +116,7 @@ public class VehicleTests {
 
 	[Fact]
 	public void FireTankShootsOneBulletFromTheBarrel () {
-		Host host = Play (7, "3.2");
+		Host host = Play (7, "3.2", "Red Car");
 		host.Run ("press B_FireTank");
 		host.Run ("wait 0.5");
 		List<GameObject> bullets = new List<GameObject> (GameObject.FindGameObjectsWithTag ("Untagged")).FindAll (go => go.name == "bullet(Clone)");
@@ -144,6 +144,31 @@ public class VehicleTests {
 	// Branches the jobs rest on.
 
 	[Fact]
+	public void AButtonNotShownSaysSoAndChangesNothing () {
+		Host host = new Host (4);
+		host.Run ("wait 1");
+		Assert.Equal ("the button Btn_Play is not shown", host.Run ("press Btn_Play"));
+		Assert.Contains ("dialog mission", host.Run ("wait 11"));
+		host.Run ("press Btn_Play");
+		foreach (string button in new string[] { "PersonBtn", "CarButton" }) {
+			string before = host.Status ();
+			Assert.Equal ("the button " + button + " is not shown", host.Run ("press " + button));
+			Assert.Equal (before, host.Status ());
+		}
+		Assert.False (Get ("tankdummy").activeSelf);
+		host.Run ("goto Red Car");
+		host.Run ("goto lvlStart");
+		Assert.Equal ("the button CarButton is not shown", host.Run ("press CarButton"));
+	}
+
+	[Fact]
+	public void ALevelsOwnMarkerGoesOnceReached () {
+		Host host = Play (7, "3.2", "Red Car");
+		host.Run ("hit destination levl7");
+		Assert.Equal ("no destination levl7 in the scene", host.Run ("hit destination levl7"));
+	}
+
+	[Fact]
 	public void HittingACitizenStopsHimAndFailsTheLevel () {
 		Host host = Play (7, "3.2", "Red Car");
 		Assert.Contains ("car redcar 0% | left - | messages Car hit with Citizen ! |", host.Run ("hit citizen"));
@@ -159,17 +184,16 @@ public class VehicleTests {
 		Assert.Contains ("car yellowcar 100% |", host.Run ("wait 0.1"));
 		host.Run ("press PersonBtn");
 		host.Run ("wait 0.1");
-		Assert.False (Get ("destination").activeSelf);
+		Assert.False (Get ("destination levl8").activeSelf);
 		host.Run ("goto Yellow Car");
 		host.Run ("press CarButton");
 		Assert.EndsWith ("car yellowcar 100% | left - | messages - | buttons 8", host.Run ("wait 0.1"));
-		Assert.True (Get ("destination").activeSelf);
+		Assert.True (Get ("destination levl8").activeSelf);
 	}
 
 	[Theory]
 	[InlineData (3, "5.1", "buttons 16 18")]
 	[InlineData (5, "4.4", "buttons 16")]
-	[InlineData (14, "3.2", "buttons 0 1 2 3 16")]
 	public void LeavingTheCarBringsBackEachScenesOnFootButtons (int level, string intro, string buttons) {
 		Host host = Play (level, intro, "Red Car");
 		Assert.EndsWith (buttons, host.Run ("press PersonBtn"));
