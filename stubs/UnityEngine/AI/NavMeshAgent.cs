@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: a navigation agent with no mesh: the engine moves it straight toward its destination and stops it at stoppingDistance.
+// Stand-in of the Unity engine: a navigation agent with no mesh: the engine moves it straight toward its destination and stops it just within stoppingDistance.
 namespace UnityEngine.AI
 {
 	public class NavMeshAgent : Behaviour
