@@ -7,7 +7,6 @@ public class EnemyController : MonoBehaviour {
 
 	private UnityEngine.AI.NavMeshAgent agent;
 	private Animator animator;
-	private string state;
 
 	void Start () {
 		agent = GetComponent<UnityEngine.AI.NavMeshAgent> ();
@@ -37,10 +36,10 @@ public class EnemyController : MonoBehaviour {
 		if (Vector3.Distance (transform.position, hero.transform.position) <= agent.stoppingDistance) {
 			next = "attack";
 		}
-		// A hit played on it by the hero ends as the enemy fights on.
-		if (next != state || !animator.GetCurrentAnimatorStateInfo (0).IsName (next)) {
-			state = next;
-			animator.Play (state);
+		// Played only when the animator is not in it already; a hit played on it by the hero ends
+		// as the enemy fights on.
+		if (!animator.GetCurrentAnimatorStateInfo (0).IsName (next)) {
+			animator.Play (next);
 		}
 	}
 }
