@@ -11,8 +11,8 @@ namespace UnityEngine
 			set {
 				bool was = on;
 				on = value;
-				if (was && !value && this is MonoBehaviour && gameObject.activeInHierarchy) {
-					Engine.Call ((MonoBehaviour)this, "OnDisable");
+				if (was && !value && this is MonoBehaviour script && gameObject.activeInHierarchy) {
+					Engine.Call (script, "OnDisable");
 				}
 			}
 		}
