@@ -75,6 +75,8 @@ public class SceneBuilder {
 		placed = 0;
 		string marker;
 		aliases["destinationpoint"] = markers.TryGetValue (level, out marker) ? marker : "destination";
+		// No intro shows scene 14's mission dialog, so that scene holds it shown from the start.
+		kits["MD"] = level == 14 ? "" : "!";
 		if (level == 1) {
 			Make ("MainCamera", "#MainCamera Camera").transform.position = new Vector3 (0, 0, -10);
 			Make ("story1", "BoxCollider").transform.position = new Vector3 (-3, 0, 0);

@@ -194,6 +194,7 @@ public class VehicleTests {
 	[Theory]
 	[InlineData (3, "5.1", "buttons 16 18")]
 	[InlineData (5, "4.4", "buttons 16")]
+	[InlineData (14, "1", "buttons 0 1 2 3 16")]
 	public void LeavingTheCarBringsBackEachScenesOnFootButtons (int level, string intro, string buttons) {
 		Host host = Play (level, intro, "Red Car");
 		Assert.EndsWith (buttons, host.Run ("press PersonBtn"));
