@@ -49,10 +49,9 @@ public class Host {
 			}
 			List<GameObject> receivers = new List<GameObject> ();
 			foreach (GameObject go in SceneBuilder.byName.Values) {
-				foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour> ()) {
-					if (go.activeInHierarchy && (!carButton || go == driven) && m.GetType ().GetMethod (arg, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null && !receivers.Contains (go)) {
-						receivers.Add (go);
-					}
+				if (go.activeInHierarchy && (!carButton || go == driven) && Array.Exists (go.GetComponents<MonoBehaviour> (),
+						m => m.GetType ().GetMethod (arg, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null)) {
+					receivers.Add (go);
 				}
 			}
 			if (receivers.Count == 0) {
