@@ -285,7 +285,7 @@ public class HeroController : MonoBehaviour
 
         // Kill goals per scene index. Once the count reaches the goal, the hero is forced to idle
         // and the success sequence starts.
-        if (Application.loadedLevel == 4)
+        if (Application.loadedLevel == 3)
         {
             if (KilledEnemyCount >= 10)
             {
@@ -437,11 +437,11 @@ public class HeroController : MonoBehaviour
                         // The health change is scaled by Time.deltaTime, so it is per second, not
                         // per frame. Ten seconds of contact changes lifecount by 0.01 on these
                         // levels and by 0.05 elsewhere.
-                        GameObject.FindWithTag("MainCamera").GetComponent<herohealth>().lifecount -= 0.001f * Time.deltaTime;
+                        GameObject.FindWithTag("MainCamera").GetComponent<herohealth>().lifecount += 0.001f * Time.deltaTime;
                     }
                     else
                     {
-                        GameObject.FindWithTag("MainCamera").GetComponent<herohealth>().lifecount -= 0.005f * Time.deltaTime;
+                        GameObject.FindWithTag("MainCamera").GetComponent<herohealth>().lifecount += 0.005f * Time.deltaTime;
                     }
                     // Child 1 of the enemy holds its attack sound.
                     enemy.transform.GetChild(1).GetComponent<AudioSource>().enabled = true;
@@ -1426,6 +1426,7 @@ public class HeroController : MonoBehaviour
     /// </summary>
     IEnumerator LevelComplete()
     {
+        islevelcomplete = true;
         yield return new WaitForSeconds(0.01f);
         btns.SetActive(false);
         joysticks.SetActive(false);

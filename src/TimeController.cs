@@ -24,7 +24,6 @@ public class TimeController : MonoBehaviour {
 
 		if (timeToCompleteLevel <= 0 && timeUp == false) {
 			timeUp = true;
-			HeroController.islevelcomplete = true;
 			// Scene 3: the hero had to reach the plane in time.
 			if (Application.loadedLevel == 3 && HeroController.isonPlane == false) {
 				GetComponent<lvlStart> ().StartCoroutine ("LevelFailed2");

@@ -161,10 +161,10 @@ public static bool istimecomplete;
 
   void Update()
   {
-	  // Fires only on scene 4, once the timer has reached zero while both flags are still true.
-	  // Clearing istimecomplete first keeps later frames from starting LevelFailed again while it
-	  // waits.
-	  if(Application.loadedLevel==4 && TimeController.timeToCompleteLevel<=0 && istimecomplete && HeroController.islevelcomplete)
+	  // Fires only on scene 4, once the timer has reached zero while istimecomplete is set and
+	  // the level is not complete. Clearing istimecomplete first keeps later frames from starting
+	  // LevelFailed again while it waits.
+	  if(Application.loadedLevel==4 && TimeController.timeToCompleteLevel<=0 && istimecomplete && !HeroController.islevelcomplete)
       {
 	  istimecomplete=false;
 		  

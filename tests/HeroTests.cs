@@ -64,15 +64,17 @@ public class HeroTests {
 	[Fact]
 	public void EachKillCountsOnceAndTheGoalOpensTheSuccessDialog () {
 		Host host = Play (4);
-		for (int i = 1; i <= 10; i++) {
+		for (int i = 1; i <= 15; i++) {
 			Kill (host, i == 1 ? "Enemy1" : "enemy(Clone)");
-			Assert.Contains ("| kills " + i + " |", host.Run (i < 10 ? "wait 3.5" : "goto crate"));
+			// The last kill comes a second before the time runs out, which a completed level outlasts.
+			Assert.Contains ("dialog none | kills " + i + " |", host.Run (i < 14 ? "wait 3.5" : i == 14 ? "wait 12" : "goto crate"));
 		}
 		string line = host.Run ("wait 1.9");
-		Assert.True (line.Contains ("scale 1 | dialog none") && line.EndsWith ("buttons none"), line);
+		Assert.True (line.Contains ("scale 1 | dialog none") && line.Contains ("left 0") && line.EndsWith ("buttons none"), line);
 		Assert.True (Get ("hero").GetComponent<Animator> ().GetBool ("isidle"));
 		Assert.False (Get ("joystick").activeSelf || Get ("pause").activeSelf);
 		Assert.Contains ("scale 0 | dialog success", host.Run ("wait 0.2"));
+		Assert.False (Get ("enemyFake 0").GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("death"));
 
 		host = Play (8);
 		for (int i = 1; i <= 25; i++) {
@@ -94,7 +96,7 @@ public class HeroTests {
 		Assert.True (enemy.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("attack"));
 		Assert.True (Get ("bloodscreen").activeSelf);
 		Assert.True (enemy.transform.GetChild (1).GetComponent<AudioSource> ().enabled);
-		Assert.True (Get ("MainCamera").GetComponent<herohealth> ().lifecount < 0);
+		Assert.True (Get ("MainCamera").GetComponent<herohealth> ().lifecount > 0);
 
 		host = Play (6);
 		GameObject hero = Get ("hero"), gunman = Get ("Enemy1");
@@ -108,8 +110,8 @@ public class HeroTests {
 		Assert.True (gunman.GetComponent<Animator> ().GetCurrentAnimatorStateInfo (0).IsName ("idle"));
 
 		host = Play (12);
-		Assert.Contains ("| life 100% |", host.Run ("wait 80"));
-		Assert.True (Get ("MainCamera").GetComponent<herohealth> ().lifecount < -0.25f);
+		Assert.Contains ("| life 99% |", host.Run ("wait 80"));
+		Assert.True (Get ("MainCamera").GetComponent<herohealth> ().lifecount > 0.25f);
 	}
 
 	[Fact]
