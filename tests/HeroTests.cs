@@ -66,7 +66,8 @@ public class HeroTests {
 		Host host = Play (4);
 		for (int i = 1; i <= 15; i++) {
 			Kill (host, i == 1 ? "Enemy1" : "enemy(Clone)");
-			// The last kill comes a second before the time runs out, which a completed level outlasts.
+			// The last kill comes under two seconds before the time runs out, so it runs out while the
+			// completed level waits for its success dialog.
 			Assert.Contains ("dialog none | kills " + i + " |", host.Run (i < 14 ? "wait 3.5" : i == 14 ? "wait 12" : "goto crate"));
 		}
 		string line = host.Run ("wait 1.9");
