@@ -78,7 +78,7 @@ public class CarController : MonoBehaviour
 			ourlifeend = true;
 			allbuttons.SetActive (false);
 			alljoysticks.SetActive (false);
-			GameObject waterEffectObject =(GameObject) Instantiate(blastparticles, transform.position, transform.rotation);
+			GameObject waterEffectObject = Instantiate(blastparticles, transform.position, transform.rotation);
 			Destroy(waterEffectObject, 2f);	
 			message.gameObject.SetActive (false);
 			message2.gameObject.SetActive (true);

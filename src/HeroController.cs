@@ -1238,7 +1238,7 @@ public class HeroController : MonoBehaviour
                 // Each hit removes one life from the enemy's own counter.
                 hit.gameObject.GetComponent<EnemyController>().enemylifecount--;
 
-                GameObject particles = (GameObject)Instantiate(hit.gameObject.GetComponent<EnemyController>().bloodparticles, new Vector3(hit.transform.position.x, hit.transform.position.y + 1f, hit.transform.position.z), hit.transform.rotation);
+                GameObject particles = Instantiate(hit.gameObject.GetComponent<EnemyController>().bloodparticles, new Vector3(hit.transform.position.x, hit.transform.position.y + 1f, hit.transform.position.z), hit.transform.rotation);
                 // The blood effect is spawned 1 unit above the enemy's origin and removed after 1
                 // s.
                 Destroy(particles, 1f);
@@ -1253,7 +1253,7 @@ public class HeroController : MonoBehaviour
                 hit.gameObject.GetComponent<AudioSource>().PlayOneShot(hitsound);
                 hit.gameObject.GetComponent<EnemyController>().enemylifecount--;
 
-                GameObject particles = (GameObject)Instantiate(hit.gameObject.GetComponent<EnemyController>().bloodparticles, new Vector3(hit.transform.position.x, hit.transform.position.y + 1f, hit.transform.position.z), hit.transform.rotation);
+                GameObject particles = Instantiate(hit.gameObject.GetComponent<EnemyController>().bloodparticles, new Vector3(hit.transform.position.x, hit.transform.position.y + 1f, hit.transform.position.z), hit.transform.rotation);
                 Destroy(particles, 1f);
             }
         }
@@ -1266,7 +1266,7 @@ public class HeroController : MonoBehaviour
                 gunmanlife -= 1;
                 hit.collider.gameObject.GetComponent<Animator>().Play("hit");
                 hit.gameObject.GetComponent<AudioSource>().PlayOneShot(hitsound);
-                GameObject particles = (GameObject)Instantiate(bloodparticles, new Vector3(hit.collider.transform.position.x, hit.collider.transform.position.y + 1f, hit.collider.transform.position.z), hit.collider.transform.rotation);
+                GameObject particles = Instantiate(bloodparticles, new Vector3(hit.collider.transform.position.x, hit.collider.transform.position.y + 1f, hit.collider.transform.position.z), hit.collider.transform.rotation);
                 Destroy(particles, 0.5f);
                 if (gunmanlife <= 0)
                 {
@@ -1275,7 +1275,7 @@ public class HeroController : MonoBehaviour
                     Destroy(hit.collider.gameObject);
                     Vector3 deadgmpos = new Vector3(hit.collider.transform.position.x, hit.collider.transform.position.y, hit.collider.transform.position.z);
 
-                    GameObject deadgm = (GameObject)Instantiate(deadgunman, deadgmpos, hit.collider.transform.rotation);
+                    Instantiate(deadgunman, deadgmpos, hit.collider.transform.rotation);
                     // Killing him reveals the gun destination.
                     gundestination.SetActive(true);
 

@@ -11,7 +11,7 @@ public class fireController : MonoBehaviour {
 	void Update () {
 		if (isBulletFired) {
 			isBulletFired = false;
-			GameObject clone = (GameObject)Instantiate (bullet, barrel.transform.position, barrel.transform.rotation);
+			GameObject clone = Instantiate (bullet, barrel.transform.position, barrel.transform.rotation);
 			clone.GetComponent<Rigidbody> ().AddForce (barrel.transform.forward * force);
 		}
 	}

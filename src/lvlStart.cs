@@ -184,66 +184,66 @@ public static bool istimecomplete;
 	    // Each burst is destroyed after 0.5 s. With waits of 0.2 to 1 s between bursts, at most a
 	    // few copies exist at any time. Example: bursts at 0.5 s, 0.7 s and 0.9 s overlap until
 	    // the first one is removed at 1.0 s.
-	    GameObject gunp1=Instantiate(gunparticles,gunParticlesPos.transform.position,gunParticlesPos.transform.rotation) as GameObject;
+	    GameObject gunp1=Instantiate(gunparticles,gunParticlesPos.transform.position,gunParticlesPos.transform.rotation);
 		Destroy(gunp1,0.5f);
 		
-		GameObject gunp2=Instantiate(gunparticles,gunParticlesPos2.transform.position,gunParticlesPos2.transform.rotation) as GameObject;
+		GameObject gunp2=Instantiate(gunparticles,gunParticlesPos2.transform.position,gunParticlesPos2.transform.rotation);
 		Destroy(gunp2,0.5f);  
 		  
 		 
 		yield return new WaitForSeconds(0.2f);
 			  
-		GameObject gunp3=Instantiate(gunparticles,gunParticlesPos3.transform.position,gunParticlesPos3.transform.rotation) as GameObject;
+		GameObject gunp3=Instantiate(gunparticles,gunParticlesPos3.transform.position,gunParticlesPos3.transform.rotation);
 		Destroy(gunp3,0.5f); 
 		
-		GameObject gunp4=Instantiate(gunparticles,blastparticlespos.transform.position,blastparticlespos.transform.rotation) as GameObject;
+		GameObject gunp4=Instantiate(gunparticles,blastparticlespos.transform.position,blastparticlespos.transform.rotation);
 		Destroy(gunp4,0.5f); 
 		
-		GameObject gunp5=Instantiate(gunparticles,newposition.transform.position,newposition.transform.rotation) as GameObject;
+		GameObject gunp5=Instantiate(gunparticles,newposition.transform.position,newposition.transform.rotation);
 		Destroy(gunp5,0.5f); 
 		
 		 
 		yield return new WaitForSeconds(0.2f);
 		
-		GameObject gunp6=Instantiate(gunparticles,newposition2.transform.position,newposition2.transform.rotation) as GameObject;
+		GameObject gunp6=Instantiate(gunparticles,newposition2.transform.position,newposition2.transform.rotation);
 		Destroy(gunp6,0.5f);  
 		
-		GameObject gunp7=Instantiate(gunparticles,fixpos.transform.position,fixpos.transform.rotation) as GameObject;
+		GameObject gunp7=Instantiate(gunparticles,fixpos.transform.position,fixpos.transform.rotation);
 		Destroy(gunp7,0.5f); 
 		
 		// This uses gunparticles2's transform as a spawn point, not a gunParticlesPos field.
-		GameObject gunp8=Instantiate(gunparticles,gunparticles2.transform.position,gunparticles2.transform.rotation) as GameObject;
+		GameObject gunp8=Instantiate(gunparticles,gunparticles2.transform.position,gunparticles2.transform.rotation);
 		Destroy(gunp8,0.5f); 		
 		
 		yield return new WaitForSeconds(1f);
 		
-		GameObject gunp9=Instantiate(gunparticles,gunParticlesPos.transform.position,gunParticlesPos.transform.rotation) as GameObject;
+		GameObject gunp9=Instantiate(gunparticles,gunParticlesPos.transform.position,gunParticlesPos.transform.rotation);
 		Destroy(gunp9,0.5f);
 		
-		GameObject gunp10=Instantiate(gunparticles,gunParticlesPos2.transform.position,gunParticlesPos2.transform.rotation) as GameObject;
+		GameObject gunp10=Instantiate(gunparticles,gunParticlesPos2.transform.position,gunParticlesPos2.transform.rotation);
 		Destroy(gunp10,0.5f); 
 		
 		yield return new WaitForSeconds(0.5f);
 			  
-		GameObject gunp11=Instantiate(gunparticles,gunParticlesPos3.transform.position,gunParticlesPos3.transform.rotation) as GameObject;
+		GameObject gunp11=Instantiate(gunparticles,gunParticlesPos3.transform.position,gunParticlesPos3.transform.rotation);
 		Destroy(gunp11,0.5f); 
 		
-		GameObject gunp12=Instantiate(gunparticles,blastparticlespos.transform.position,blastparticlespos.transform.rotation) as GameObject;
+		GameObject gunp12=Instantiate(gunparticles,blastparticlespos.transform.position,blastparticlespos.transform.rotation);
 		Destroy(gunp12,0.5f); 
 		
-		GameObject gunp13=Instantiate(gunparticles,newposition.transform.position,newposition.transform.rotation) as GameObject;
+		GameObject gunp13=Instantiate(gunparticles,newposition.transform.position,newposition.transform.rotation);
 		Destroy(gunp13,0.5f); 
 		
 		 
 		yield return new WaitForSeconds(0.2f);
 		
-		GameObject gunp14=Instantiate(gunparticles,newposition2.transform.position,newposition2.transform.rotation) as GameObject;
+		GameObject gunp14=Instantiate(gunparticles,newposition2.transform.position,newposition2.transform.rotation);
 		Destroy(gunp14,0.5f);  
 		
-		GameObject gunp15=Instantiate(gunparticles,fixpos.transform.position,fixpos.transform.rotation) as GameObject;
+		GameObject gunp15=Instantiate(gunparticles,fixpos.transform.position,fixpos.transform.rotation);
 		Destroy(gunp15,0.5f); 
 		
-		GameObject gunp16=Instantiate(gunparticles,gunparticles2.transform.position,gunparticles2.transform.rotation) as GameObject;
+		GameObject gunp16=Instantiate(gunparticles,gunparticles2.transform.position,gunparticles2.transform.rotation);
 		Destroy(gunp16,0.5f); 
 		
 		yield return new WaitForSeconds(1f);
@@ -364,7 +364,7 @@ public static bool istimecomplete;
 		enemy1.transform.GetChild(0).GetComponent<tyrerotate2>().enabled=false;
 		enemy1.transform.GetChild(4).GetComponent<tyrerotate>().enabled=false;
 		// The blast clone is never destroyed here, so it stays in the scene.
-		GameObject heliblast=Instantiate(blastparticles,enemy1.transform.position,enemy1.transform.rotation) as GameObject;
+		Instantiate(blastparticles,enemy1.transform.position,enemy1.transform.rotation);
 		enemy1.GetComponent<AudioSource>().enabled=false;
 		yield return new WaitForSeconds(2f);
 		mainCamera2.SendMessageUpwards("SetTar2");
