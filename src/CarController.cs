@@ -297,7 +297,7 @@ public class CarController : MonoBehaviour
 			destinationpoint.GetComponent<MapMarker> ().isActive = false;
 			// Destroy only takes effect at the end of the frame, so SetActive(false) hides the
 			// marker right away and keeps it from colliding again during this frame.
-			car.transform.position = new Vector3 (parkpos.transform.position.x, parkpos.transform.position.y, parkpos.transform.position.z);
+			car.transform.position = parkpos.transform.position;
 			car.transform.rotation = parkpos.transform.rotation;
 			destinationpoint.SetActive (false);
 			Destroy (destinationpoint);
@@ -325,7 +325,7 @@ public class CarController : MonoBehaviour
 		if (col.collider.name == "destination 001") {
 			destinationcount = 1;
 			destinationpoint.GetComponent<MapMarker> ().isActive = false;
-			car.transform.position = new Vector3 (parkpos.transform.position.x, parkpos.transform.position.y, parkpos.transform.position.z);
+			car.transform.position = parkpos.transform.position;
 			car.transform.rotation = parkpos.transform.rotation;
 			Destroy (destinationpoint);
 			car.GetComponent<Rigidbody> ().isKinematic = true;
@@ -337,7 +337,7 @@ public class CarController : MonoBehaviour
 		if (col.collider.name == "destination levl7") {
 			destinationcount = 1;
 			destinationpoint.GetComponent<MapMarker> ().isActive = false;
-			car.transform.position = new Vector3 (parkpos.transform.position.x, parkpos.transform.position.y, parkpos.transform.position.z);
+			car.transform.position = parkpos.transform.position;
 			car.transform.rotation = parkpos.transform.rotation;
 			Destroy (destinationpoint);
 			car.GetComponent<Rigidbody> ().isKinematic = true;
@@ -348,7 +348,7 @@ public class CarController : MonoBehaviour
 		if (col.collider.name == "destination 2") {
 			destinationcount = 2;
 			destinationpoint2.GetComponent<MapMarker> ().isActive = false;
-			car.transform.position = new Vector3 (parkpos2.transform.position.x, parkpos2.transform.position.y, parkpos2.transform.position.z);
+			car.transform.position = parkpos2.transform.position;
 			car.transform.rotation = parkpos2.transform.rotation;
 			destinationpoint2.SetActive (false);
 			Destroy (destinationpoint2);
@@ -376,7 +376,7 @@ public class CarController : MonoBehaviour
 			destinationcount = 2;
 			destinationpoint2.GetComponent<MapMarker> ().isActive = false;
 			newdummycar.SetActive (true);
-			newdummycar.transform.position = new Vector3 (parkpos2.transform.position.x, parkpos2.transform.position.y, parkpos2.transform.position.z);
+			newdummycar.transform.position = parkpos2.transform.position;
 			newdummycar.transform.rotation = parkpos2.transform.rotation;
 			destinationpoint2.SetActive (false);
 			Destroy (destinationpoint2);
@@ -441,7 +441,7 @@ public class CarController : MonoBehaviour
 			HeroController.vehicletaken = 0;
 			destinationcount = 2;
 			destinationpoint2.GetComponent<MapMarker> ().isActive = false;
-			car.transform.position = new Vector3 (parkpos2.transform.position.x, parkpos2.transform.position.y, parkpos2.transform.position.z);
+			car.transform.position = parkpos2.transform.position;
 			car.transform.rotation = parkpos2.transform.rotation;
 			car.GetComponent<Rigidbody> ().isKinematic = true;
 			destinationpoint2.SetActive (false);
@@ -464,7 +464,7 @@ public class CarController : MonoBehaviour
 			HeroController.vehicletaken = 0;
 			destinationcount = 1;
 			dummygreencar.SetActive (true);
-			dummygreencar.transform.position = new Vector3 (parkpos.transform.position.x, parkpos.transform.position.y, parkpos.transform.position.z);
+			dummygreencar.transform.position = parkpos.transform.position;
 			dummygreencar.transform.rotation = parkpos.transform.rotation;
 			Destroy (destinationpoint);
 			carcontrols.SetActive (false);
@@ -499,7 +499,7 @@ public class CarController : MonoBehaviour
 
 			HeroController.vehicletaken = 0;
 			destinationcount = 1;
-			car.transform.position = new Vector3 (parkpos.transform.position.x, parkpos.transform.position.y, parkpos.transform.position.z);
+			car.transform.position = parkpos.transform.position;
 			car.transform.rotation = parkpos.transform.rotation;
 			car.GetComponent<Rigidbody> ().isKinematic = true;
 			Destroy (destinationpoint);

@@ -143,10 +143,10 @@ public class HeroController : MonoBehaviour
         // Probes 1 unit straight ahead of raycube. Only a car whose collider is within that reach
         // offers the board button.
         Vector3 sa = raycube.transform.TransformDirection(Vector3.forward);
-        Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), sa, Color.red);
+        Debug.DrawRay(raycube.transform.position + frontoffSets, sa, Color.red);
         // frontoffSets is private and not set in this class, so the probe starts exactly at
         // raycube.
-        if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), sa, out hit, 1f))
+        if (Physics.Raycast(raycube.transform.position + frontoffSets, sa, out hit, 1f))
         {
 
             // The collider name picks the car. carcount stores which one for CarButton, and a
@@ -1273,7 +1273,7 @@ public class HeroController : MonoBehaviour
                     // Destroy takes effect at the end of the frame, so the position read right
                     // after it is still valid for placing the corpse.
                     Destroy(hit.collider.gameObject);
-                    Vector3 deadgmpos = new Vector3(hit.collider.transform.position.x, hit.collider.transform.position.y, hit.collider.transform.position.z);
+                    Vector3 deadgmpos = hit.collider.transform.position;
 
                     Instantiate(deadgunman, deadgmpos, hit.collider.transform.rotation);
                     // Killing him reveals the gun destination.
