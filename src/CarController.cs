@@ -78,8 +78,8 @@ public class CarController : MonoBehaviour
 			ourlifeend = true;
 			allbuttons.SetActive (false);
 			alljoysticks.SetActive (false);
-			GameObject waterEffectObject = Instantiate(blastparticles, transform.position, transform.rotation);
-			Destroy(waterEffectObject, 2f);	
+			GameObject blastEffect = Instantiate(blastparticles, transform.position, transform.rotation);
+			Destroy(blastEffect, 2f);	
 			message.gameObject.SetActive (false);
 			message2.gameObject.SetActive (true);
 			message2.text = "Drive Carefully !";

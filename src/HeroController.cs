@@ -142,11 +142,11 @@ public class HeroController : MonoBehaviour
         print("Car Number = " + carcount);
         // Probes 1 unit straight ahead of raycube. Only a car whose collider is within that reach
         // offers the board button.
-        Vector3 sa = raycube.transform.TransformDirection(Vector3.forward);
-        Debug.DrawRay(raycube.transform.position + frontoffSets, sa, Color.red);
+        Vector3 forward = raycube.transform.TransformDirection(Vector3.forward);
+        Debug.DrawRay(raycube.transform.position + frontoffSets, forward, Color.red);
         // frontoffSets is private and not set in this class, so the probe starts exactly at
         // raycube.
-        if (Physics.Raycast(raycube.transform.position + frontoffSets, sa, out hit, 1f))
+        if (Physics.Raycast(raycube.transform.position + frontoffSets, forward, out hit, 1f))
         {
 
             // The collider name picks the car. carcount stores which one for CarButton, and a
