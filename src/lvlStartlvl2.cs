@@ -20,7 +20,6 @@ public class lvlStartlvl2 : MonoBehaviour {
 		
 
 		var step = speed * Time.deltaTime;
-		step = speed * Time.deltaTime;
 		
 		if(cameramove == true){
 			
